@@ -52,6 +52,7 @@ namespace CommandLine
         /// </summary>
         private static string Parse(string[] args, object destination)
         {
+            List<FieldInfo> fields = ArgumentFields(destination);
             List<FieldInfo> given = new List<FieldInfo>();
             foreach (string arg in args)
             {
@@ -61,7 +62,7 @@ namespace CommandLine
                 // A switch is /name or /name:value; anything else is the value of the default argument.
                 string name = !isSwitch ? null : colon < 0 ? arg.Substring(1) : arg.Substring(1, colon - 1);
                 string value = !isSwitch ? arg : colon < 0 ? null : arg.Substring(colon + 1);
-                foreach (FieldInfo candidate in ArgumentFields(destination))
+                foreach (FieldInfo candidate in fields)
                 {
                     ArgumentAttribute attribute = Attribute(candidate);
                     bool isDefault = attribute is DefaultArgumentAttribute;

@@ -140,9 +140,8 @@ namespace RegFileParser
                 case 8:
                 case 9:
                 case 10:
-                    string label = Label(bytes);
-                    Encoding encoding = label.StartsWith("UTF16-LE") ? Encoding.Unicode : label.StartsWith("UTF16-BE") ? Encoding.BigEndianUnicode
-                        : label.StartsWith("ASCII") ? Encoding.ASCII : label.StartsWith("UTF8") ? Encoding.UTF8 : Ansi;
+                    Encoding encoding;
+                    string label = Label(bytes, out encoding);
                     return "[" + TypeNames[type] + "<" + label + ">] " + encoding.GetString(bytes).TrimEnd('\0');
                 default:
                     return null;
@@ -151,23 +150,27 @@ namespace RegFileParser
 
         /// <summary>
         /// Names the encoding that binary data is decoded with, one of the values that the help
-        /// lists.
+        /// lists, and gives that encoding.
         /// </summary>
-        private static string Label(byte[] bytes)
+        private static string Label(byte[] bytes, out Encoding encoding)
         {
             bool pairs = bytes.Length >= 2 && bytes.Length % 2 == 0;
             if (pairs && bytes.Where((b, i) => i % 2 == 1).All(b => b == 0))
             {
+                encoding = Encoding.Unicode;
                 return "UTF16-LE,2-byte";
             }
             if (pairs && bytes.Where((b, i) => i % 2 == 0).All(b => b == 0))
             {
+                encoding = Encoding.BigEndianUnicode;
                 return "UTF16-BE,2-byte";
             }
             if (bytes.All(b => b < 0x80))
             {
+                encoding = Encoding.ASCII;
                 return "ASCII,1-byte";
             }
+            encoding = Encoding.UTF8;
             try
             {
                 new UTF8Encoding(false, true).GetString(bytes);
@@ -176,6 +179,7 @@ namespace RegFileParser
             }
             catch (DecoderFallbackException)
             {
+                encoding = Ansi;
                 return "ANSI,1-byte";
             }
         }
