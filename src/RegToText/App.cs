@@ -21,15 +21,14 @@ namespace RegToText
 
         /// <summary>
         /// Resolves the output path in the input file's directory. If that file exists, the user
-        /// chooses: y deletes it, n switches to a timestamped name, and any other answer ends the
-        /// process with exit code 0.
+        /// chooses: y deletes it, n switches to a timestamped name, and any other answer, or none at
+        /// the end of input, ends the process with exit code 0.
         /// </summary>
         public static string doDeleteOutputorVersion(AppArguments appArgs)
         {
             string fileFullPath = Path.GetFullPath(appArgs.inputregistryfile);
-            // Removes the file name from the full path, leaving the directory with its trailing
-            // separator.
-            string fileDirectory = fileFullPath.Replace(Path.GetFileName(appArgs.inputregistryfile), "");
+            // The directory of the input file.
+            string fileDirectory = Path.GetDirectoryName(fileFullPath);
             string outputArg = appArgs.outputtextfile;
             // With no /o: the output name comes from the input name, e.g. "export.reg" gives
             // "export.txt".
@@ -42,7 +41,7 @@ namespace RegToText
             if (File.Exists(outputFileWithPath))
             {
                 Console.WriteLine("Preprocessing. Output file '{0}' exist. Delete (y/n)?", outputArg);
-                string keyinput = Console.ReadLine();
+                string keyinput = Console.ReadLine() ?? "";
 
                 if (keyinput.ToLower() == "n")
                 {
@@ -50,9 +49,9 @@ namespace RegToText
                     // Each field has two digits and hh is a 12-hour clock with no AM/PM, so runs
                     // exactly twelve hours apart produce the same suffix.
                     string dateTimeStr = dt.ToString("_MMddyy_hhmmss");
-                    // The stamp goes in front of every ".txt" in the name, e.g. "out.txt" becomes
+                    // The stamp goes in front of the name's extension, e.g. "out.txt" becomes
                     // "out_MMddyy_hhmmss.txt" with the digits filled in.
-                    outputArg = outputArg.Replace(".txt", dateTimeStr + ".txt");
+                    outputArg = outputArg.Insert(outputArg.Length - Path.GetExtension(outputArg).Length, dateTimeStr);
                     outputFileWithPath = Path.Combine(fileDirectory, outputArg);
                     Console.WriteLine("Timestamped output file.");
                     Console.WriteLine();
@@ -68,7 +67,7 @@ namespace RegToText
                         // A failed delete uses the same timestamped name as answering n, so the
                         // conversion still runs.
                         string dateTimeStr = DateTime.Now.ToString("_MMddyy_hhmmss");
-                        outputArg = outputArg.Replace(".txt", dateTimeStr + ".txt");
+                        outputArg = outputArg.Insert(outputArg.Length - Path.GetExtension(outputArg).Length, dateTimeStr);
                         outputFileWithPath = Path.Combine(fileDirectory, outputArg);
                         Console.WriteLine("Delete existing output file failed. Falling back to timestamped output file.");
                     }
@@ -123,9 +122,14 @@ namespace RegToText
                             browser = "opera.exe";
                         }
                     }
-                    // The shell must resolve the bare executable name. If it cannot, Process.Start
-                    // throws Win32Exception, which is not caught here.
-                    Process.Start(new ProcessStartInfo(browser, url));
+                    // The shell must resolve the bare executable name. If it cannot, no page opens.
+                    try
+                    {
+                        Process.Start(new ProcessStartInfo(browser, url));
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                 }
             }
         }
@@ -168,8 +172,8 @@ namespace RegToText
             int separatorConsoleLength = Console.WindowWidth - 5;
 
             // Encoding switches are found on the raw joined text. A space must come before them,
-            // so the first argument never matches.
-            string cmdstr = string.Join(" ", args);
+            // so one is put before the first argument too.
+            string cmdstr = " " + string.Join(" ", args);
 
             // Unicode console output lets non-ASCII key and value names print.
             Console.OutputEncoding = Encoding.Unicode;
@@ -245,7 +249,7 @@ namespace RegToText
 
                 if (argIssue == false)
                 {
-                    string cmdstrCheck = string.Join(" ", args);
+                    string cmdstrCheck = " " + string.Join(" ", args);
                     // When no encoding switch appears, UTF8 is forced whatever the parser set.
                     if (!(cmdstrCheck.Contains(" /e") || cmdstrCheck.Contains(" \\e") || cmdstrCheck.Contains(" -e")))
                     {

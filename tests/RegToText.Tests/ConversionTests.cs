@@ -72,6 +72,8 @@ namespace RegToText.Tests
 
                 string invalid = terminal.Run("export.reg", "maybe\n");
                 Assert.Contains("Invalid response. Terminated.", invalid);
+                // Ctrl+D gives no answer; typed ahead of the prompt, Ctrl+V passes it on.
+                Assert.Contains("Invalid response. Terminated.", terminal.Run("export.reg", "\x16\x04"));
                 Assert.Equal("old", File.ReadAllText(terminal.File("export.txt")));
 
                 string kept = terminal.Run("export.reg", "n\n");
@@ -80,6 +82,11 @@ namespace RegToText.Tests
                 string stamped = Directory.GetFiles(terminal.Folder, "export_*.txt").Single();
                 Assert.Matches(@"export_\d{6}_\d{6}\.txt$", stamped);
                 Assert.Contains("\"Count\"=[REG_DWORD] 42", File.ReadAllLines(stamped));
+
+                File.WriteAllText(terminal.File("export.log"), "old");
+                terminal.Run("export.reg /o:export.log", "n\n");
+                Assert.Equal("old", File.ReadAllText(terminal.File("export.log")));
+                Assert.Matches(@"export_\d{6}_\d{6}\.log$", Directory.GetFiles(terminal.Folder, "export_*.log").Single());
 
                 string replaced = terminal.Run("export.reg", "y\n");
                 Assert.Contains("Deleted existing output file.", replaced);
