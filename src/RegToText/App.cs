@@ -77,11 +77,11 @@ namespace RegToText
                 {
                     // The caret rule is as wide as the licence text, five columns narrower than
                     // the console, so neither wraps.
-                    var std2output = new string('^', Console.WindowWidth - 5);
+                    var separatorLine = new string('^', Console.WindowWidth - 5);
                     Console.WriteLine("Invalid response. Terminated." + Environment.NewLine);
-                    Console.WriteLine(std2output);
+                    Console.WriteLine(separatorLine);
                     Console.Write(appArgs.exeLicense.FormatToWidth(Console.WindowWidth - 5));
-                    Console.WriteLine(std2output);
+                    Console.WriteLine(separatorLine);
                     Environment.Exit(0);
                 }
             }
@@ -280,11 +280,11 @@ namespace RegToText
             // silent runs do not.
             if (appArgs.help == false && appArgs.license == false && appArgs.silent == false)
             {
-                var std2output = new string('^', Console.WindowWidth - 5);
+                var separatorLine = new string('^', Console.WindowWidth - 5);
                 Console.WriteLine();
-                Console.WriteLine(std2output);
+                Console.WriteLine(separatorLine);
                 Console.Write(appArgs.exeLicense.FormatToWidth(Console.WindowWidth - 5));
-                Console.WriteLine(std2output);
+                Console.WriteLine(separatorLine);
             }
             // This runs on every path that reaches it, including help, silent and failed parsing.
             // Only the invalid-answer exit skips it.
