@@ -280,10 +280,10 @@ namespace RegToText
             // silent runs do not.
             if (appArgs.help == false && appArgs.license == false && appArgs.silent == false)
             {
-                var separatorLine = new string('^', Console.WindowWidth - 5);
+                var separatorLine = new string('^', separatorConsoleLength);
                 Console.WriteLine();
                 Console.WriteLine(separatorLine);
-                Console.Write(appArgs.exeLicense.FormatToWidth(Console.WindowWidth - 5));
+                Console.Write(appArgs.exeLicense.FormatToWidth(separatorConsoleLength));
                 Console.WriteLine(separatorLine);
             }
             // This runs on every path that reaches it, including help, silent and failed parsing.
